@@ -292,8 +292,6 @@ public class GameController : MonoBehaviour {
 	{
 		HideAllControls ();
 		FailDialogue.SetActive (true);
-		// This uses child 2 for the message text, while LevelFailedWater uses child 1; the
-		// dialogue's child order must match both.
 		FailDialogue.transform.GetChild (2).GetComponent<Text> ().text = "You Failed the Mission!!!";
 		StartCoroutine(Delay());
 		Level_End = true;
@@ -306,7 +304,7 @@ public class GameController : MonoBehaviour {
 		MAinCanvas.SetActive (false);
 		mini_map.gameObject.SetActive(false);
 		FailDialogue.SetActive (true);
-		FailDialogue.transform.GetChild (1).GetComponent<Text> ().text = "You Missed the Target!!!";
+		FailDialogue.transform.GetChild (2).GetComponent<Text> ().text = "You Missed the Target!!!";
 		StartCoroutine(Delay());
 	}
 

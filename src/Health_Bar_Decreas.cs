@@ -132,8 +132,7 @@ public class Health_Bar_Decreas : MonoBehaviour {
 			anim.SetBool ("idle", false);
 			anim.SetBool ("walk", true);
 		}
-		// This turns the agent back on even if the animal died during the hit wait.
-		agent.enabled = true;
+		agent.enabled = !isDie;
 		getHit_ = true;
 
 		yield return new WaitForSeconds (2);
