@@ -20,11 +20,11 @@ public abstract class Game_Test
 		return obj.transform.GetChild (child).GetComponent<UnityEngine.UI.Text> ().text;
 	}
 
-	/// <summary>Scene GamePlay after the objective's OK, with its predator held back.</summary>
+	/// <summary>Scene GamePlay after the objective's OK, with its predator held back on patrol.</summary>
 	protected static Level_Scene Playing (int level)
 	{
 		Level_Scene scene = new Level_Scene (level);
-		scene.predator.gameObject.SetActive (false);
+		scene.predator.movement = false;
 		Host.Frames (1);
 		scene.game.ObjectiveDialogueOk_Button_Click ();
 		Host.Frames (1);
