@@ -227,7 +227,7 @@ public class CurrentCash : MonoBehaviour
                 Debug.Log("vall" + val);
 
             }
-            else
+            else if (Current_Purchasing_Obj != null)
             {
 
 

@@ -20,7 +20,7 @@ public class FPS_Player_Health : MonoBehaviour
 		Hslider.maxValue = fps_.hitPoints;
 		hit_val = fps_.hitPoints;
 		Hslider.value = hit_val;
-		// If there is no GameController on this object, SendFailInfo does nothing.
+		// If there is no GameController on this object, SendFailInfo and the death at 0.5 do nothing.
 		if (GetComponent<GameController>())
 		{
 			game_controler = GetComponent<GameController>();
@@ -76,7 +76,7 @@ public class FPS_Player_Health : MonoBehaviour
 			fps_.hitPoints = hit_val;
 
 
-			if (Hslider.value <= 0.5f)
+			if (Hslider.value <= 0.5f && game_controler)
 			{
 				game_controler.Character_Death();
 

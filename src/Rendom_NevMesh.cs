@@ -57,7 +57,7 @@ public class Rendom_NevMesh : MonoBehaviour
     {
         if (current_status && agent.isActiveAndEnabled)
         {
-            if (agent.remainingDistance < 0.1f)
+            if (!agent.pathPending && agent.remainingDistance < 0.1f)
             {
                 GotoNextPoint();
             }

@@ -48,7 +48,7 @@ public class SimpleNavMove : MonoBehaviour
 		if (agent.enabled) {
 				// Choose the next destination point when the agent gets
 				// close to the current one.
-			if (agent.remainingDistance < 0.5f) {
+			if (!agent.pathPending && agent.remainingDistance < 0.5f) {
 						GotoNextPoint ();
 				}
 		}

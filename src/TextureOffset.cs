@@ -12,10 +12,10 @@ public class TextureOffset : MonoBehaviour {
 	{
 
 
-		// With scrollSpeed 0.1, offset reaches 0.4 after 4 seconds of play.
+		// With scrollSpeed 0.1, offset climbs to 0.4 over 4 seconds, then starts again from 0.
 		if(offset<0.4f)
 		{
-		offset=Time.time * scrollSpeed;
+		offset+=Time.deltaTime * scrollSpeed;
 		rend.material.SetTextureOffset("_MainTex", new Vector2(0, offset));
 		}
 		else

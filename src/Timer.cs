@@ -114,6 +114,7 @@ public class Timer : MonoBehaviour
 			PlayerPrefs.Save ();
 
 		game_contr.TimesUp();
+		this.enabled = false;
 		}
 	}
 	IEnumerator TimesUp_Delay()

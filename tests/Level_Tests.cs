@@ -193,6 +193,8 @@ public class Level_Tests : Game_Test
 		Level_Scene scene = Playing (1);
 		Host.Frames (1);
 		Assert.Equal ("4 : 59", scene.timer.text);
+		// A timer shown outside the canvases that TimesUp hides stops at 0 : 0 too.
+		scene.timer.transform.parent = null;
 		Host.Seconds (295);
 		Assert.False (scene.game.FailDialogue.activeSelf);
 		Host.Seconds (15);
@@ -281,6 +283,16 @@ public class Level_Tests : Game_Test
 		Assert.Equal (70, scene.health.Hslider.value);
 		scene.health.PickUpBtn (true);
 		Assert.True (scene.health.PickUpBtn_.activeSelf);
+
+		FPS_Player_Health alone = Level_Scene.Obj ("Player").AddComponent<FPS_Player_Health> ();
+		alone.fps_ = scene.fps;
+		alone.Hslider = scene.health.Hslider;
+		alone.Red_bg = scene.health.Red_bg;
+		Host.Frames (1);
+		for (int i = 0; i < 10; i++) {
+			alone.Normal_Health_Dec ();
+		}
+		Assert.Equal (0, alone.Hslider.value);
 	}
 
 	[Fact]

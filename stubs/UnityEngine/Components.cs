@@ -71,10 +71,12 @@ namespace UnityEngine
         public float speed = 3.5f;
         public bool autoBraking = true;
         Vector3? target;
-        public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
+        public Vector3 destination { get { return target ?? transform.position; } set { target = value; pathPending = true; } }
+        /// <summary>A new destination's path is found at the agent's next update.</summary>
+        public bool pathPending { get; private set; }
         public bool SetDestination(Vector3 target) { destination = target; return true; }
         public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
-        void Update() { transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime); }
+        void Update() { pathPending = false; transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime); }
     }
 }
 
