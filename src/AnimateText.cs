@@ -36,7 +36,7 @@ public class AnimateText : MonoBehaviour
             // The object disables itself only once alpha drops below zero, usually one frame after
             // the fade ends; OnDisable then restores alpha and position so re-enabling replays the
             // fade.
-            if (alphaValue < -0.0)
+            if (alphaValue < 0)
             {
                 gameObject.SetActive(false);
             }
